@@ -1,0 +1,76 @@
+using Google.Apis.Translate.v2;
+using Google.Apis.Translate.v2.Data;
+using Google.Apis.Util;
+using Google.Apis.Services;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+
+namespace FenneLor.Translate
+{
+    public class Translate
+    {
+        public string APIKey { get; set; }
+        public TypeLanguageCode Language_Original { get; set; }
+        public TypeLanguageCode Language_Translate { get; set; }
+        public TypeLanguageCode Language_DoubleTranslate { get; set; }
+
+
+        public Translate(string sApiKey)
+        {
+            APIKey = sApiKey;
+            Language_Original = TypeLanguageCode.None;
+            Language_Translate = TypeLanguageCode.None;
+            Language_DoubleTranslate = TypeLanguageCode.None;
+        }
+
+
+        private TranslateService CreateService()
+        {
+            var service = new TranslateService(new BaseClientService.Initializer()
+            {
+                ApiKey = APIKey,
+                ApplicationName = " "
+            });
+            return service;
+        }
+
+        public async Task<string[]> TranslateText(string[] sSCR)
+        {
+            string[] sReturn = new string[0];
+			TranslateService service = CreateService();
+
+            string[] srcText = sSCR;
+            try
+            {
+                TranslationsListResponse response = await service.Translations.List(srcText, LanguageCode.GetInstance().TypeToString(Language_Translate)).ExecuteAsync();
+				sReturn = ResponseToArr(response);
+
+                if (Language_DoubleTranslate != TypeLanguageCode.None)
+                {
+                    response = await service.Translations.List(sReturn, LanguageCode.GetInstance().TypeToString(Language_DoubleTranslate)).ExecuteAsync();
+                    sReturn = ResponseToArr(response);
+                }
+            }
+            catch (Exception e)
+            {
+                Console.WriteLine("오류 :" + e.ToString());
+            }
+            
+			return sReturn;
+		}
+
+
+        public string[] ResponseToArr(TranslationsListResponse response)
+        {
+            List<string> sReturn = new List<string>();
+            foreach (TranslationsResource translation in response.Translations)
+            {
+                sReturn.Add(translation.TranslatedText);
+            }
+
+            return sReturn.ToArray();
+        }
+    }
+}
