@@ -65,7 +65,7 @@ namespace FenneLor.Translate
         public string[] ResponseToArr(TranslationsListResponse response)
         {
             List<string> sReturn = new List<string>();
-            foreach (TranslationsResource translation in response.Translations)
+            foreach (Google.Apis.Translate.v2.Data.TranslationsResource translation in response.Translations)
             {
                 sReturn.Add(translation.TranslatedText);
             }
