@@ -15,6 +15,7 @@ namespace FenneLor.Translate
         public TypeLanguageCode Language_Original { get; set; }
         public TypeLanguageCode Language_Translate { get; set; }
         public TypeLanguageCode Language_DoubleTranslate { get; set; }
+        public string BaseUri { get; set; } //서비스 주소 (null 이면 Google 주소)
 
 
         public Translate(string sApiKey)
@@ -31,6 +32,7 @@ namespace FenneLor.Translate
             var service = new TranslateService(new BaseClientService.Initializer()
             {
                 ApiKey = APIKey,
+                BaseUri = BaseUri,
                 ApplicationName = " "
             });
             return service;

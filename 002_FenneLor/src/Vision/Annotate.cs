@@ -33,6 +33,7 @@ namespace FenneLor.Vision
         public TypeLanguageCode Language_Taget { get; set; } //검사 언어
         public TypeFeatur FeaturType { get; set; } //검사 종류
         public string Error { get; private set; }
+        public string BaseUri { get; set; } //서비스 주소 (null 이면 Google 주소)
 
         public Annotate(string sServiceAccountKeyPath)
         {
@@ -49,6 +50,7 @@ namespace FenneLor.Vision
             var service = new VisionService(new BaseClientService.Initializer()
             {
                 HttpClientInitializer = m_Credential,  //서비스 계정 키
+                BaseUri = BaseUri,
                 ApplicationName = "ocr",
                 GZipEnabled = true //GZip 인코딩 사용
             });
