@@ -38,15 +38,14 @@ namespace FenneLor.Translate
             return service;
         }
 
-        public async Task<string[]> TranslateText(string[] sSCR)
+        public async Task<string[]> TranslateText(string[] sSrcText)
         {
             string[] sReturn = new string[0];
 			TranslateService service = CreateService();
 
-            string[] srcText = sSCR;
             try
             {
-                TranslationsListResponse response = await service.Translations.List(srcText, LanguageCode.GetInstance().TypeToString(Language_Translate)).ExecuteAsync();
+                TranslationsListResponse response = await service.Translations.List(sSrcText, LanguageCode.GetInstance().TypeToString(Language_Translate)).ExecuteAsync();
 				sReturn = ResponseToArr(response);
 
                 if (Language_DoubleTranslate != TypeLanguageCode.None)
